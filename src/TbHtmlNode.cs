@@ -1,12 +1,12 @@
 namespace LannoTia
 {
-    class OneTaobaoItem
+    class TbHtmlNode
     {
-        private string itemClick = string.Empty;
-        public string ItemClick
+        private string itemUrl = string.Empty;
+        public string ItemUrl
         {
-            get { return itemClick; }
-            set { itemClick = value; }
+            get { return itemUrl; }
+            set { itemUrl = value; }
         }
 
         private string nick = string.Empty;
@@ -23,18 +23,18 @@ namespace LannoTia
             set { userId = value; }
         }
 
-        private string shopClick = string.Empty;
-        public string ShopClick
+        private string shopUrl = string.Empty;
+        public string ShopUrl
         {
-            get { return shopClick; }
-            set { shopClick = value; }
+            get { return shopUrl; }
+            set { shopUrl = value; }
         }
 
-        private string image = string.Empty;
-        public string Image
+        private string imageUrl = string.Empty;
+        public string ImageUrl
         {
-            get { return image; }
-            set { image = value; }
+            get { return imageUrl; }
+            set { imageUrl = value; }
         }
 
         private string title = string.Empty;
@@ -70,6 +70,20 @@ namespace LannoTia
         {
             get { return address; }
             set { address = value; }
+        }
+
+        private double commission = 0;
+        public double Commission
+        {
+            get { return commission; }
+            set { commission = value; }
+        }
+
+        private string saleTotal = string.Empty;
+        public string SaleTotal
+        {
+            get { return saleTotal; }
+            set { saleTotal = value; }
         }
         
       

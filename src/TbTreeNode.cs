@@ -24,6 +24,11 @@ namespace LannoTia
         }
 
         private string sortOrder = string.Empty;
+        public string SortOrder
+        {
+            get { return sortOrder; }
+            set { sortOrder = value; }
+        }
 
        
         private bool isParent;
