@@ -645,9 +645,8 @@ namespace LannoTia
                 // false before anything is added.
                 if(Styles.Count > 0)
                 {
-                    // The element at index 1, the second style in file order, becomes the current
-                    // style, not the first one loaded.
-                    CurStyles = Styles[1];
+                    // The first style in file order becomes the current style.
+                    CurStyles = Styles[0];
                     return true;
                 }
             }
