@@ -538,7 +538,7 @@ namespace LannoTia
                 // searched now appears once and moves to the front.
                 if (babyList[i] == this.babyName.Text || babyList[i] == string.Empty)
                 {
-                    babyList.RemoveAt(i);
+                    babyList.RemoveAt(i--);
                 }
             }
 
