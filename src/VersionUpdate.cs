@@ -211,9 +211,9 @@ namespace LannoTia
             try
             {
                 string baseDir = Path.GetFullPath(string.Format("{0}\\", dir));
-                if (!baseDir.EndsWith("\\"))
+                if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    baseDir += "\\";
+                    baseDir += Path.DirectorySeparatorChar;
                 }
                 string fullPath = Path.GetFullPath(path);
                 return fullPath.Length > baseDir.Length
