@@ -78,6 +78,12 @@ namespace LannoTia
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            // 内嵌窗口在其分页第一次显示时才载入, 启动时逐页显示一次, 使各窗口都已载入
+            for (int i = this.tabControl.TabCount - 1; i >= 0; i--)
+            {
+                this.tabControl.SelectedIndex = i;
+            }
+
             // 检查版本更新
             Thread updateThread = new Thread(new ThreadStart(new VersionThreadClass(this).UpdateProc));
             updateThread.IsBackground = true;
