@@ -1,0 +1,23 @@
+using DevComponents.DotNetBar.Controls;
+using Xunit;
+
+namespace LannoTia.Tests
+{
+    public class UiApiTests
+    {
+        [Fact]
+        public void EachSortLabelMapsToTheKeySentToTheApi()
+        {
+            ComboBoxEx sortType = new ComboBoxEx();
+            UiApi.InitSortCtrl(sortType);
+
+            string[] keys = { "commissionRate_desc", "price_asc", "price_desc", "credit_desc", "credit_asc",
+                "commissionNum_desc", "commissionNum_asc" };
+            Assert.Equal(keys.Length, sortType.Items.Count);
+            for (int i = 0; i < keys.Length; i++)
+            {
+                Assert.Equal(keys[i], UiApi.MapSort(sortType.Items[i].ToString()));
+            }
+        }
+    }
+}
