@@ -104,9 +104,47 @@ namespace LannoTia.Tests
             AppDomain.CurrentDomain.SetData("result", result);
         }
 
+        static Form pageHost;
+        static WebBrowser pageBrowser;
+
+        /// <summary>
+        /// Loads an HTML body from a file into a hidden WebBrowser, as the fare watch loads the
+        /// airline's reply, and returns its document once complete.
+        /// </summary>
+        public static HtmlDocument LoadPage(string body)
+        {
+            if (pageBrowser == null)
+            {
+                pageBrowser = new WebBrowser();
+                pageBrowser.Visible = false;
+                pageHost = new Form();
+                pageHost.Controls.Add(pageBrowser);
+                pageHost.Show();
+            }
+            string path = Path.Combine(NewFolder(), "page.html");
+            File.WriteAllText(path, "<html><body>" + body + "</body></html>");
+
+            bool complete = false;
+            WebBrowserDocumentCompletedEventHandler completed = delegate
+            {
+                complete = pageBrowser.ReadyState == WebBrowserReadyState.Complete;
+            };
+            pageBrowser.DocumentCompleted += completed;
+            pageBrowser.Navigate(path);
+            bool loaded = PumpUntil(() => complete);
+            pageBrowser.DocumentCompleted -= completed;
+            Assert.True(loaded);
+            return pageBrowser.Document;
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, Members).GetValue(owner);
+        }
+
+        public static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, Members).SetValue(owner, value);
         }
 
         public static object Invoke(object owner, string name, params object[] args)
