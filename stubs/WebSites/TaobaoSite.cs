@@ -119,7 +119,9 @@ namespace WebSites
                     new XElement("commission", commission.ToString("0.00", Inv)),
                     new XElement("commission_volume", (commission * item.Volume).ToString("0.00", Inv))));
             }
-            return new XElement("taobaoke_items_get_response", new XElement("total_results", found.Count), list);
+            // A page with no items has no item list; the program then says nothing was found.
+            return new XElement("taobaoke_items_get_response", new XElement("total_results", found.Count),
+                list.HasElements ? list : null);
         }
 
         /// <summary>

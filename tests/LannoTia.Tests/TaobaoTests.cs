@@ -55,8 +55,9 @@ namespace LannoTia.Tests
         }
 
         [Fact]
-        public void SearchWithNoSiteEndsAsNotFound()
+        public void SearchMatchingNothingOrWithNoSiteEndsAsNotFound()
         {
+            Assert.False(TbApi.SearchTaoBaoItems(true, Search("手机", "1heart", "5goldencrown", "默认排序")));
             TestSupport.NoSites();
             Assert.False(TbApi.SearchTaoBaoItems(true, Search("鞋", "1heart", "5goldencrown", "默认排序")));
         }
