@@ -17,25 +17,17 @@ namespace LannoTia.Tests
         [Fact]
         public void SearchReportsTheWeekAndTheFlightsMarksCheapFaresAndTellsTheUser()
         {
-            string previous = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(TestSupport.NewFolder());
-            try
-            {
-                string[] result = (string[])TestSupport.InNewDomain(SearchShanghaiToXian);
-                string report = result[0];
+            string[] result = null;
+            TestSupport.InNewCurrentFolder(() => result = (string[])TestSupport.InNewDomain(SearchShanghaiToXian));
+            string report = result[0];
 
-                // Shanghai to Xi'an: the lowest fare of a day is under 400 from Monday to Thursday.
-                Assert.Equal(7, Regex.Matches(report, "<td>周.</td>").Count);
-                Assert.Equal(4, Regex.Matches(report, "★符合期望价格").Count);
-                Assert.Contains("<th>航班</th>", report);
-                foreach (string flight in new[] { "9C8837", "9C8839", "9C8841" })
-                    Assert.Contains("<td>" + flight + "</td>", report);
-                Assert.Equal("符合您条件的机票已经找到，请您查看", result[1]);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-            }
+            // Shanghai to Xi'an: the lowest fare of a day is under 400 from Monday to Thursday.
+            Assert.Equal(7, Regex.Matches(report, "<td>周.</td>").Count);
+            Assert.Equal(4, Regex.Matches(report, "★符合期望价格").Count);
+            Assert.Contains("<th>航班</th>", report);
+            foreach (string flight in new[] { "9C8837", "9C8839", "9C8841" })
+                Assert.Contains("<td>" + flight + "</td>", report);
+            Assert.Equal("符合您条件的机票已经找到，请您查看", result[1]);
         }
 
         static void SearchShanghaiToXian()

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
@@ -11,20 +10,14 @@ namespace LannoTia.Tests
         [Fact]
         public void TaobaoSettingsSetOnThePageComeBackInTheNextMainForm()
         {
-            string previous = Directory.GetCurrentDirectory();
-            // App.config is kept in the current folder.
-            Directory.SetCurrentDirectory(TestSupport.NewFolder());
-            try
+            string[] read = null;
+            TestSupport.InNewCurrentFolder(() =>
             {
                 TestSupport.InNewDomain(SetTaobaoSettingsAndClose);
-                string[] read = (string[])TestSupport.InNewDomain(ReadTaobaoSettings);
+                read = (string[])TestSupport.InNewDomain(ReadTaobaoSettings);
+            });
 
-                Assert.Equal(new[] { "120", "880", "价格从低到高", "2", "17", "上海", "True" }, read);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-            }
+            Assert.Equal(new[] { "120", "880", "价格从低到高", "2", "17", "上海", "True" }, read);
         }
 
         static TaobaoForm ShowMainForm(out MainForm main)

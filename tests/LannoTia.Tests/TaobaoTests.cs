@@ -79,9 +79,7 @@ namespace LannoTia.Tests
         [Fact]
         public void SearchedNamesAreKeptOnceNewestFirstTenAtMost()
         {
-            string previous = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(TestSupport.NewFolder());
-            try
+            TestSupport.InNewCurrentFolder(() =>
             {
                 TaobaoForm form = new TaobaoForm();
                 ComboBoxEx babyName = TestSupport.Field<ComboBoxEx>(form, "babyName");
@@ -99,11 +97,7 @@ namespace LannoTia.Tests
                     TestSupport.Invoke(form, "UpdateBabyNames");
                 }
                 Assert.Equal("n11\nn10\nn9\nn8\nn7\nn6\nn5\nn4\nn3\nn2", AppConfig.Object().GetEx("taobao_babyNames"));
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-            }
+            });
         }
     }
 }

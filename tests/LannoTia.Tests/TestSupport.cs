@@ -33,6 +33,25 @@ namespace LannoTia.Tests
         }
 
         /// <summary>
+        /// Runs action in a new current folder, where the program keeps App.config, and with a new
+        /// folder for the user's data (where MainForm puts its pages and downloads, on Mono).
+        /// </summary>
+        public static void InNewCurrentFolder(Action action)
+        {
+            string previous = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(NewFolder());
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", NewFolder());
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+            }
+        }
+
+        /// <summary>
         /// Starts stubs/WebSites on a free port over a copy of its data, with the portal announcing
         /// updateVersion, and sends every request there, as the start command's http_proxy does.
         /// </summary>
