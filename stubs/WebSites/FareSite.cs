@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Xml.Linq;
 
@@ -72,8 +73,8 @@ namespace WebSites
             StringBuilder html = new StringBuilder();
             string title = string.Format("{0} - {1} {2}", CityName(from), CityName(to), dateText);
             html.Append("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>")
-                .Append(SiteResponse.HtmlEncode(title)).Append("</title></head>\n<body>\n<h1>")
-                .Append(SiteResponse.HtmlEncode(title)).Append("</h1>\n");
+                .Append(WebUtility.HtmlEncode(title)).Append("</title></head>\n<body>\n<h1>")
+                .Append(WebUtility.HtmlEncode(title)).Append("</h1>\n");
 
             // The week around the date. Children are written without whitespace between them.
             html.Append("<dl class=\"datelist go\">");

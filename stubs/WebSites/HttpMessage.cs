@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Web;
 using System.Xml.Linq;
 
 namespace WebSites
@@ -134,40 +135,7 @@ namespace WebSites
             {
                 return ReadExactly(input, int.Parse(value, CultureInfo.InvariantCulture));
             }
-            if (headers.TryGetValue("Transfer-Encoding", out value) && value.IndexOf("chunked", StringComparison.OrdinalIgnoreCase) >= 0)
-            {
-                MemoryStream body = new MemoryStream();
-                while (true)
-                {
-                    string sizeLine = ReadLine(input).Split(';')[0].Trim();
-                    int size = int.Parse(sizeLine, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-                    if (size == 0)
-                    {
-                        while (ReadLine(input).Length > 0)
-                        {
-                        }
-                        return body.ToArray();
-                    }
-                    byte[] chunk = ReadExactly(input, size);
-                    body.Write(chunk, 0, chunk.Length);
-                    ReadLine(input);
-                }
-            }
             return new byte[0];
-        }
-
-        private static string ReadLine(Stream input)
-        {
-            StringBuilder line = new StringBuilder();
-            int b;
-            while ((b = input.ReadByte()) >= 0 && b != '\n')
-            {
-                if (b != '\r')
-                {
-                    line.Append((char)b);
-                }
-            }
-            return line.ToString();
         }
 
         private static byte[] ReadExactly(Stream input, int count)
@@ -201,14 +169,6 @@ namespace WebSites
             return new SiteResponse { Status = 200, ContentType = "text/html; charset=utf-8", Body = Encoding.UTF8.GetBytes(html) };
         }
 
-        /// <summary>
-        /// Escapes text for HTML, leaving Chinese and other characters as they are.
-        /// </summary>
-        public static string HtmlEncode(string text)
-        {
-            return text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
-        }
-
         public static SiteResponse Xml(XElement root)
         {
             string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + root.ToString(SaveOptions.DisableFormatting);
@@ -220,17 +180,14 @@ namespace WebSites
             return new SiteResponse { Status = status, ContentType = "text/plain; charset=utf-8", Body = Encoding.UTF8.GetBytes(text + "\n") };
         }
 
-        public void Write(Stream output, bool headOnly)
+        public void Write(Stream output)
         {
             string head = string.Format(CultureInfo.InvariantCulture,
                 "HTTP/1.1 {0} {1}\r\nContent-Type: {2}\r\nContent-Length: {3}\r\nConnection: close\r\n\r\n",
                 Status, Reason(Status), ContentType, Body.Length);
             byte[] headBytes = Encoding.ASCII.GetBytes(head);
             output.Write(headBytes, 0, headBytes.Length);
-            if (!headOnly)
-            {
-                output.Write(Body, 0, Body.Length);
-            }
+            output.Write(Body, 0, Body.Length);
             output.Flush();
         }
 
@@ -275,32 +232,14 @@ namespace WebSites
             return pairs;
         }
 
+        /// <summary>
+        /// Mono's UrlDecode with an offset skips escapes, so each part is decoded on its own.
+        /// </summary>
         private static string Decode(byte[] data, int offset, int count, Encoding encoding)
         {
-            MemoryStream bytes = new MemoryStream();
-            for (int i = offset; i < offset + count; i++)
-            {
-                int high, low;
-                if (data[i] == '%' && i + 2 < offset + count
-                    && (high = HexValue(data[i + 1])) >= 0 && (low = HexValue(data[i + 2])) >= 0)
-                {
-                    bytes.WriteByte((byte)(high * 16 + low));
-                    i += 2;
-                }
-                else
-                {
-                    bytes.WriteByte(data[i] == '+' ? (byte)' ' : data[i]);
-                }
-            }
-            return encoding.GetString(bytes.ToArray());
-        }
-
-        private static int HexValue(byte b)
-        {
-            if (b >= '0' && b <= '9') return b - '0';
-            if (b >= 'a' && b <= 'f') return b - 'a' + 10;
-            if (b >= 'A' && b <= 'F') return b - 'A' + 10;
-            return -1;
+            byte[] part = new byte[count];
+            Array.Copy(data, offset, part, 0, count);
+            return HttpUtility.UrlDecode(part, encoding);
         }
     }
 }

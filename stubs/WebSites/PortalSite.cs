@@ -2,26 +2,13 @@
 // program's portal), written for LannoTia. This file answers the portal http://shop-portal.example: the
 // files under data/portal by path, and a short page naming the address for any other path.
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Net;
 
 namespace WebSites
 {
     internal class PortalSite
     {
-        private static readonly Dictionary<string, string> ContentTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
-        {
-            { ".xml", "text/xml; charset=utf-8" },
-            { ".html", "text/html; charset=utf-8" },
-            { ".htm", "text/html; charset=utf-8" },
-            { ".txt", "text/plain; charset=utf-8" },
-            { ".css", "text/css; charset=utf-8" },
-            { ".js", "application/javascript; charset=utf-8" },
-            { ".png", "image/png" },
-            { ".gif", "image/gif" },
-            { ".jpg", "image/jpeg" },
-        };
-
         private readonly string root;
 
         public PortalSite(string folder)
@@ -34,22 +21,21 @@ namespace WebSites
             string file = FileFor(request.Path);
             if (file != null)
             {
-                string type;
                 return new SiteResponse
                 {
                     Status = 200,
-                    ContentType = ContentTypes.TryGetValue(Path.GetExtension(file), out type) ? type : "application/octet-stream",
+                    ContentType = file.EndsWith(".xml", StringComparison.OrdinalIgnoreCase) ? "text/xml; charset=utf-8" : "application/octet-stream",
                     Body = File.ReadAllBytes(file),
                 };
             }
 
             string address = "http://" + request.Host + request.Path + (request.Query.Length > 0 ? "?" + request.Query : string.Empty);
-            string text = SiteResponse.HtmlEncode(address);
+            string text = WebUtility.HtmlEncode(address);
             return SiteResponse.Html("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>" + text + "</title></head>\n<body>\n"
                 + "<h1>shop-portal.example</h1>\n<p>这里是门户网站的替身页面。</p>\n"
                 + "<p>地址: <code>" + text + "</code></p>\n"
-                + "<p>主机: " + SiteResponse.HtmlEncode(request.Host) + "<br>路径: " + SiteResponse.HtmlEncode(Uri.UnescapeDataString(request.Path))
-                + "<br>参数: " + SiteResponse.HtmlEncode(request.Query) + "</p>\n</body></html>\n");
+                + "<p>主机: " + WebUtility.HtmlEncode(request.Host) + "<br>路径: " + WebUtility.HtmlEncode(Uri.UnescapeDataString(request.Path))
+                + "<br>参数: " + WebUtility.HtmlEncode(request.Query) + "</p>\n</body></html>\n");
         }
 
         /// <summary>

@@ -103,7 +103,7 @@ namespace WebSites
                         return;
                     }
                     SiteResponse response = Answer(request);
-                    response.Write(stream, request.Method == "HEAD");
+                    response.Write(stream);
                     client.Client.Shutdown(SocketShutdown.Send);
                 }
                 catch (Exception)
