@@ -117,8 +117,8 @@ namespace LannoTia
                 this.BeginInvoke(new UpdateProgressDelegate(UpdateProgress), new object[] { total, complete });
                 return;
             }
-            this.updateProgressBar.Maximum = Math.Max(total, 1);
-            this.updateProgressBar.Value = Math.Min(Math.Max(complete, 0), this.updateProgressBar.Maximum);
+            this.updateProgressBar.Maximum = total;
+            this.updateProgressBar.Value = complete;
         }
 
         #endregion
