@@ -32,6 +32,8 @@ namespace LannoTia
             this.Text = string.Format(Config.ApplicationNameFormat, Config.Version);
             this.ClientSize = new Size(1000, 640);
             this.StartPosition = FormStartPosition.CenterScreen;
+            // 以最大化打开, 使各分页的控件都在窗口内
+            this.WindowState = FormWindowState.Maximized;
 
             this.tabControl = new TabControl();
             this.tabControl.Dock = DockStyle.Fill;
