@@ -983,7 +983,7 @@ namespace LannoTia
             this.dateTimeAutoTo.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             this.dateTimeAutoTo.ButtonDropDown.Visible = true;
             this.dateTimeAutoTo.FocusHighlightEnabled = true;
-            this.dateTimeAutoTo.Format = DevComponents.Editors.eDateTimePickerFormat.Short;
+            this.dateTimeAutoTo.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.dateTimeAutoTo.InputHorizontalAlignment = DevComponents.Editors.eHorizontalAlignment.Center;
             this.dateTimeAutoTo.Location = new System.Drawing.Point(35, 33);
             this.dateTimeAutoTo.MonthCalendar.AnnuallyMarkedDates = new System.DateTime[0];
@@ -1043,7 +1043,7 @@ namespace LannoTia
             this.dateTimeAutoFrom.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             this.dateTimeAutoFrom.ButtonDropDown.Visible = true;
             this.dateTimeAutoFrom.FocusHighlightEnabled = true;
-            this.dateTimeAutoFrom.Format = DevComponents.Editors.eDateTimePickerFormat.Short;
+            this.dateTimeAutoFrom.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.dateTimeAutoFrom.InputHorizontalAlignment = DevComponents.Editors.eHorizontalAlignment.Center;
             this.dateTimeAutoFrom.Location = new System.Drawing.Point(35, 6);
             this.dateTimeAutoFrom.MonthCalendar.AnnuallyMarkedDates = new System.DateTime[0];
@@ -1215,7 +1215,7 @@ namespace LannoTia
             this.dateTimeFrom.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             this.dateTimeFrom.ButtonDropDown.Visible = true;
             this.dateTimeFrom.FocusHighlightEnabled = true;
-            this.dateTimeFrom.Format = DevComponents.Editors.eDateTimePickerFormat.Short;
+            this.dateTimeFrom.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.dateTimeFrom.InputHorizontalAlignment = DevComponents.Editors.eHorizontalAlignment.Center;
             this.dateTimeFrom.Location = new System.Drawing.Point(90, 140);
             this.dateTimeFrom.MonthCalendar.AnnuallyMarkedDates = new System.DateTime[0];

@@ -120,7 +120,7 @@ namespace LannoTia
             dateTimeInput2.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             dateTimeInput2.ButtonDropDown.Visible = true;
             dateTimeInput2.FocusHighlightEnabled = true;
-            dateTimeInput2.Format = DevComponents.Editors.eDateTimePickerFormat.Long;
+            dateTimeInput2.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             dateTimeInput2.Location = new Point(76, 8);
             dateTimeInput2.MonthCalendar.AnnuallyMarkedDates = new DateTime[0];
             dateTimeInput2.MonthCalendar.BackgroundStyle.BackColor = System.Drawing.SystemColors.Window;
@@ -163,7 +163,7 @@ namespace LannoTia
             dateTimeInput1.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             dateTimeInput1.ButtonDropDown.Visible = true;
             dateTimeInput1.FocusHighlightEnabled = true;
-            dateTimeInput1.Format = DevComponents.Editors.eDateTimePickerFormat.Long;
+            dateTimeInput1.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             dateTimeInput1.Location = new Point(78, 40);
             dateTimeInput1.MonthCalendar.AnnuallyMarkedDates = new DateTime[0];
             dateTimeInput1.MonthCalendar.BackgroundStyle.BackColor = System.Drawing.SystemColors.Window;
@@ -349,7 +349,7 @@ namespace LannoTia
             Dock = DockStyle.Fill;
             // These two inputs hold a time span, not a calendar date: only the time part of Value
             // is used, and both start at five minutes.
-            dateTimeInput1.CustomFormat = "hh小时mm分ss秒";
+            dateTimeInput1.CustomFormat = "HH小时mm分ss秒";
             // Year 1, January 1 carries no meaning; 0:05:00 here reads as "05分00秒" in
             // dateTimeInput2.
             dateTimeInput1.Value = new DateTime(1, 1, 1, 0, 5, 0);

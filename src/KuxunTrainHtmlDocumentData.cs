@@ -46,7 +46,6 @@ namespace LannoTia
                     ticket.Url = hec_li[0].GetElementsByTagName("A")[0].GetAttribute("href");
                     reg = new Regex("file:///[A-Za-z]:", RegexOptions.IgnoreCase);
                     ticket.Url = reg.Replace(ticket.Url, urlPrefix);
-                    ticket.Url = @"action=piao&method=jumpUrl&url=PL/X6G7kBz1ECvsMppwaY4n3LDoSieOA+R8GIwdkzzsWLw5W38iZMWMzHBA0lEIGTDEVPWyQ4DzTvy&sss";
                     reg = new Regex("url=[^&,*]+", RegexOptions.IgnoreCase);
                     reg.Match(ticket.Url, 4).Value.Replace("url=", "");
                 }

@@ -10,8 +10,8 @@ using DevComponents.DotNetBar;
 namespace DevComponents.Editors.DateTimeAdv
 {
     /// <summary>
-    /// A date and time input: a text box showing Value by CustomFormat (or by Format when there
-    /// is no CustomFormat) and a drop-down button that opens a MonthCalendar to pick a date.
+    /// A date and time input: a text box showing Value by Format (by CustomFormat when Format is
+    /// Custom) and a drop-down button that opens a MonthCalendar to pick a date.
     /// Unlike DateTimePicker it holds any DateTime, year 1 included. Value is kept at or after
     /// MinDate. Typed text is read back by the same format when the box is left or Enter is
     /// pressed; text that does not parse is put back. ButtonDropDownClick is raised (cancelable)
@@ -141,7 +141,7 @@ namespace DevComponents.Editors.DateTimeAdv
         {
             get
             {
-                if (!string.IsNullOrEmpty(customFormat))
+                if (format == eDateTimePickerFormat.Custom && !string.IsNullOrEmpty(customFormat))
                 {
                     return customFormat;
                 }

@@ -164,11 +164,12 @@ namespace DevComponents.Editors
         Center
     }
 
-    /// <summary>The standard date format a DateTimeInput uses when it has no CustomFormat.</summary>
+    /// <summary>The format a DateTimeInput shows: a standard date, or its CustomFormat.</summary>
     public enum eDateTimePickerFormat
     {
         Short,
-        Long
+        Long,
+        Custom
     }
 
     /// <summary>Settings of an input's side button (no effect).</summary>

@@ -49,8 +49,8 @@ namespace LannoTia.Tests
 
             Assert.True(KuxunTrainHtmlDocumentData.GetTickets(doc, ref tickets, "http://shop-portal.example"));
             KuxunTrainHtmlDocumentData.Ticket ticket = Assert.Single(tickets);
-            Assert.Equal(new[] { "K21 转让", "硬卧", "上海-西安", "12月20日", "10分钟前" },
-                new[] { ticket.Title, ticket.Type, ticket.Roadway, ticket.Date, ticket.UpdateTime });
+            Assert.Equal(new[] { "K21 转让", "硬卧", "上海-西安", "12月20日", "10分钟前", "t.html" },
+                new[] { ticket.Title, ticket.Type, ticket.Roadway, ticket.Date, ticket.UpdateTime, ticket.Url });
         }
     }
 }
