@@ -111,7 +111,7 @@ namespace LannoTia
 
             // 载入期待价格
             val = AppConfig.Object().GetEx("chunqiu_price");
-            dreamPrice.Value = (int)MyApi.StringToInt(val, 1);
+            dreamPrice.Value = (int)MyApi.StringToInt(val, 500);
 
             // 载入自动运行
             val = AppConfig.Object().GetEx("chunqiu_autoSearch");
@@ -462,10 +462,12 @@ namespace LannoTia
             string url = "http://www.china-sss.com/AirFlights/SearchFlights";
             string postData = string.Empty;
 
-            if (NetRequest.Post(sendData.ToArray(), url, ref postData))
+            if (false == NetRequest.Post(sendData.ToArray(), url, ref postData))
             {
-                WebbrowseNavigate(tmpWebBrowser, postData);
+                // 请求失败时载入空白页, 本日期没有票价, 搜索照常继续
+                postData = "about:blank";
             }
+            WebbrowseNavigate(tmpWebBrowser, postData);
             ProgressAdd();
         }
         /// <summary>
@@ -517,7 +519,7 @@ namespace LannoTia
             // the browser reports Complete.
             if (tmpWebBrowser.ReadyState != WebBrowserReadyState.Complete)
                 return;
-            // The document is kept in a field so the parse thread can read it.
+            // The document is kept in a field so the parse thread can have it read.
             tmpDoc = tmpWebBrowser.Document;
 
             ThreadStart ts = new ThreadStart(threadClass.ParseTmpWebbrowse);
@@ -525,13 +527,15 @@ namespace LannoTia
             parseTmpWebbrowseThread.Start();
         }
         /// <summary>
-        /// Runs on a worker thread. Fares are merged by date, so a date already present keeps its
-        /// first price.
+        /// Runs on a worker thread; the document itself is read on the UI thread. Fares are merged
+        /// by date, so a date already present keeps its first price.
         /// </summary>
         public void ParseTmpWebbrowse()
         {
             List<FlightPrice> tmpList = new List<FlightPrice>();
-            if (ChunqiuHtmlDocumentData.GetFromPrices(tmpDoc, ref tmpList))
+            bool parsed = false;
+            RunOnUiThread(delegate { parsed = ChunqiuHtmlDocumentData.GetFromPrices(tmpDoc, ref tmpList); });
+            if (parsed)
             {
                 foreach (FlightPrice fp in tmpList)
                 {
@@ -553,7 +557,7 @@ namespace LannoTia
             if (requestTask.Count == 0)
             {
                 // 解析指定日期的航班
-                ChunqiuHtmlDocumentData.GetFromFlights(tmpDoc, ref flightFroms);
+                RunOnUiThread(delegate { ChunqiuHtmlDocumentData.GetFromFlights(tmpDoc, ref flightFroms); });
                 BuildHtml(flightFromPrices, flightFroms);
                 WebbrowseNavigate(webBrowser, Config.ChunqiuHtmlPath);
 
@@ -563,8 +567,9 @@ namespace LannoTia
                 // found. Otherwise it waits one cycle and searches again.
                 if (false == isAutoRun || succeed) // 如果当前周期找到航班信息则直接退出任务,如果开始运行的自动模式会进行延迟后继续搜索
                 {
-                    SwitchBtnSearch(true);
+                    // The user is told before the button resets the stop flag, which would silence it.
                     TalkUserFinishState(succeed);
+                    SwitchBtnSearch(true);
                     return;
                 }
 
@@ -659,7 +664,7 @@ namespace LannoTia
                 {
                     val = ChunqiuHtmlStyle.CurStyles.PriceFalse;
                 }
-                sw.WriteLine(string.Format(val, item.Date, item.Week, item.Price));
+                sw.WriteLine(string.Format(val, HttpUtility.HtmlEncode(item.Date), HttpUtility.HtmlEncode(item.Week), item.Price));
             }
 
             // The first inner list holds column titles. Every later list is one flight row.
@@ -668,7 +673,7 @@ namespace LannoTia
                 sw.WriteLine(ChunqiuHtmlStyle.CurStyles.Insert1);
                 foreach (string item in flightFroms[0])
                 {
-                    sw.WriteLine(string.Format(ChunqiuHtmlStyle.CurStyles.FlightTitle, item));
+                    sw.WriteLine(string.Format(ChunqiuHtmlStyle.CurStyles.FlightTitle, HttpUtility.HtmlEncode(item)));
                 }
 
                 sw.WriteLine(ChunqiuHtmlStyle.CurStyles.Insert2);
@@ -678,7 +683,7 @@ namespace LannoTia
                     sw.WriteLine(ChunqiuHtmlStyle.CurStyles.FlightHead);
                     foreach (string item in flightFroms[i])
                     {
-                        sw.WriteLine(string.Format(ChunqiuHtmlStyle.CurStyles.Flight, item));
+                        sw.WriteLine(string.Format(ChunqiuHtmlStyle.CurStyles.Flight, HttpUtility.HtmlEncode(item)));
                     }
                     sw.WriteLine(ChunqiuHtmlStyle.CurStyles.FilghtTail);
                 }
@@ -770,11 +775,22 @@ namespace LannoTia
                 else if (backupRequestTask.Count > 1)
                 {
                     progressBar.ProgressType = eProgressItemType.Standard;
-                    // Called when the queue is full again, so the queue count equals the number of
-                    // dates in the round.
-                    progressBar.Maximum = requestTask.Count;
+                    // The copy holds every date of the round, however many the queue has handed out.
+                    progressBar.Maximum = backupRequestTask.Count;
                     progressBar.Value = 0;
                 }
+            }
+        }
+        // 网页文档属于界面线程, 在界面线程上读取
+        void RunOnUiThread(MethodInvoker work)
+        {
+            if (tmpWebBrowser.InvokeRequired)
+            {
+                this.Invoke(work);
+            }
+            else
+            {
+                work();
             }
         }
         // WebBrowser导航跨线程基础

@@ -275,10 +275,11 @@ namespace LannoTia
                     continue;
                 }
 
-                prices = prices.Substring("￥".Length);
+                // The amount may be grouped with commas or spaces, as in "1,450".
+                prices = System.Text.RegularExpressions.Regex.Replace(prices.Substring("￥".Length), "[,\\s]", "");
 
-                // Any amount Convert.ToInt32 rejects drops that whole entry instead of failing the
-                // parse.
+                // Any amount Convert.ToInt32 still rejects drops that whole entry instead of
+                // failing the parse.
                 try
                 {
                     data.Price = Convert.ToInt32(prices);
@@ -441,20 +442,22 @@ namespace LannoTia
             try
             {
                 //接收数据
-                System.Net.WebResponse httpResp = httpRequest.GetResponse();
                 // The reply is always read as UTF-8, whatever charset the server declares.
-                StreamReader httpStream = new StreamReader(httpResp.GetResponseStream(), Encoding.GetEncoding("utf-8"));
-                string taobaoHtml = httpStream.ReadToEnd();
-                httpStream.Close();
-                httpStream.Dispose();
+                string taobaoHtml;
+                using (System.Net.WebResponse httpResp = httpRequest.GetResponse())
+                using (StreamReader httpStream = new StreamReader(httpResp.GetResponseStream(), Encoding.GetEncoding("utf-8")))
+                {
+                    taobaoHtml = httpStream.ReadToEnd();
+                }
 
                 //获取网页数据
                 htmlPath = Path.GetTempFileName();
                 // A new temp file is made for every call and never deleted here. Removing it is
                 // left to the caller.
-                StreamWriter sw = new StreamWriter(htmlPath);
-                sw.Write(taobaoHtml);
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(htmlPath))
+                {
+                    sw.Write(taobaoHtml);
+                }
             }
             catch
             {

@@ -28,6 +28,8 @@ namespace LannoTia.Tests
             foreach (string flight in new[] { "9C8837", "9C8839", "9C8841" })
                 Assert.Contains("<td>" + flight + "</td>", report);
             Assert.Equal("符合您条件的机票已经找到，请您查看", result[1]);
+            // With the site down, the search still ends and says so.
+            Assert.Equal("符合您条件的机票没有找到，抱歉", result[2]);
         }
 
         static void SearchShanghaiToXian()
@@ -51,10 +53,19 @@ namespace LannoTia.Tests
                 TestSupport.Field<CheckBoxX>(form, "btnCheckSearchTime").Checked = false;
                 TestSupport.Field<ButtonX>(form, "btnSearch").PerformClick();
 
-                Func<ShowForm> popup = () => Application.OpenForms.OfType<ShowForm>().FirstOrDefault();
+                Func<ShowForm> popup = () => Application.OpenForms.OfType<ShowForm>().LastOrDefault();
                 if (!TestSupport.PumpUntil(() => popup() != null, 60000))
                     throw new TimeoutException("no popup");
-                TestSupport.SetResult(new[] { File.ReadAllText(Config.ChunqiuHtmlPath), popup().Controls[0].Text });
+                string[] result = { File.ReadAllText(Config.ChunqiuHtmlPath), popup().Controls[0].Text, null };
+
+                ShowForm first = popup();
+                TestSupport.NoSites();
+                if (!TestSupport.PumpUntil(() => form.IsStopThread))
+                    throw new TimeoutException("the search did not end");
+                TestSupport.Field<ButtonX>(form, "btnSearch").PerformClick();
+                if (TestSupport.PumpUntil(() => popup() != first, 60000))
+                    result[2] = popup().Controls[0].Text;
+                TestSupport.SetResult(result);
                 main.Close();
             }
         }
@@ -82,6 +93,19 @@ namespace LannoTia.Tests
 
             Assert.Equal(new[] { "2026-12-17 500", "2026-12-18 500", "2026-12-19 300" },
                 TestSupport.Field<List<FlightPrice>>(form, "flightFromPrices").Select(f => f.Date + " " + f.Price));
+        }
+
+        [Fact]
+        public void FlightTextIsWrittenToTheReportAsText()
+        {
+            Config.ChunqiuHtmlPath = Path.Combine(TestSupport.NewFolder(), "chunqiu.html");
+            ChunqiuHtmlStyle.Init();
+            List<List<string>> flights = new List<List<string>> { new List<string> { "航班", "余票" },
+                new List<string> { "9C8837", "<5" } };
+
+            TestSupport.Invoke(new ChunqiuPlaneForm(null), "BuildHtml", new List<FlightPrice> { Fare("2026-12-17", 357) }, flights);
+
+            Assert.Contains("<td>&lt;5</td>", File.ReadAllText(Config.ChunqiuHtmlPath));
         }
 
         [Fact]

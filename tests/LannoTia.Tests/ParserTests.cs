@@ -11,11 +11,12 @@ namespace LannoTia.Tests
         public void FaresAreReadOnePerDaySkippingDaysWithoutAUsablePrice()
         {
             HtmlDocument doc = TestSupport.LoadPage("<dl class=\"datelist go\"><dd>2026-12-17 周四 ￥357</dd>" +
-                "<dd>2026-12-18 周五 无航班</dd><dd>2026-12-19 周六 ￥1,450</dd><dd>2026-12-20 周日 ￥420</dd></dl>");
+                "<dd>2026-12-18 周五 无航班</dd><dd>2026-12-19 周六 ￥1,450</dd><dd>2026-12-20 周日 ￥1 020</dd></dl>");
             List<FlightPrice> fares = new List<FlightPrice>();
 
             Assert.True(ChunqiuHtmlDocumentData.GetFromPrices(doc, ref fares));
-            Assert.Equal(new[] { "2026-12-17 周四 357", "2026-12-20 周日 420" },
+            // Amounts grouped with a comma or a space are read whole.
+            Assert.Equal(new[] { "2026-12-17 周四 357", "2026-12-19 周六 1450", "2026-12-20 周日 1020" },
                 fares.Select(f => f.Date + " " + f.Week + " " + f.Price));
 
             // The list is found by its whole class.
