@@ -131,7 +131,7 @@ namespace LannoTia
         /// </summary>
         public void Clear()
         {
-            // Puts the text filters back to their starting empty values.
+            // Puts the filters back to their starting values: texts empty, no guarantee.
             textBabyName = string.Empty;
             textPriceStart = string.Empty;
             textPriceEnd = string.Empty;
@@ -139,6 +139,7 @@ namespace LannoTia
             textCreditStart = string.Empty;
             textCreditEnd = string.Empty;
             textSortType = string.Empty;
+            textGuarantee = false;
             textCid = string.Empty;
             pageNo = string.Empty;
         }

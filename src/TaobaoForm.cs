@@ -142,6 +142,11 @@ namespace LannoTia
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
+            // While a search still runs this click starts none, so the flag is left as it is.
+            if (null != searchThread && searchThread.IsAlive)
+            {
+                return;
+            }
             // Set before Search so ShowItems rebuilds the page list for the new result set instead
             // of only updating the buttons.
             isFirstSearch = true;
@@ -161,7 +166,7 @@ namespace LannoTia
         void Search(string pageNo, bool clearOldData)
         {
             //检查线程是否在执行操作,避免出现串线\死锁等错误
-            if (null != searchThread && ThreadState.Running == searchThread.ThreadState)
+            if (null != searchThread && searchThread.IsAlive)
             {
                 return;
             }
@@ -318,6 +323,8 @@ namespace LannoTia
         /// </summary>
         private void btnHtmlFirstPage_Click(object sender, EventArgs e)
         {
+            // The page is cached first, so SelectedIndexChanged leaves the load to this handler.
+            this.panelCbbLastSelectIndex = 0;
             this.cbbHtmlSelectPage.SelectedIndex = 0;
             // Paging is disabled before the load starts so further clicks cannot stack requests.
             // ShowItems enables it again.
@@ -330,6 +337,7 @@ namespace LannoTia
         /// </summary>
         private void btnHtmlLastPage_Click(object sender, EventArgs e)
         {
+            this.panelCbbLastSelectIndex = this.cbbHtmlSelectPage.SelectedIndex - 1;
             --this.cbbHtmlSelectPage.SelectedIndex;
             this.EnabelSwitchPanel(false);
             this.ToSelectTaobaoPage(this.cbbHtmlSelectPage.Text);
@@ -340,6 +348,7 @@ namespace LannoTia
         /// </summary>
         private void btnHtmlNextPage_Click(object sender, EventArgs e)
         {
+            this.panelCbbLastSelectIndex = this.cbbHtmlSelectPage.SelectedIndex + 1;
             ++this.cbbHtmlSelectPage.SelectedIndex;
             this.EnabelSwitchPanel(false);
             this.ToSelectTaobaoPage(this.cbbHtmlSelectPage.Text);
@@ -350,6 +359,7 @@ namespace LannoTia
         /// </summary>
         private void btnHtmlTailPage_Click(object sender, EventArgs e)
         {
+            this.panelCbbLastSelectIndex = this.cbbHtmlSelectPage.Items.Count - 1;
             this.cbbHtmlSelectPage.SelectedIndex = this.cbbHtmlSelectPage.Items.Count - 1;
             this.EnabelSwitchPanel(false);
             this.ToSelectTaobaoPage(this.cbbHtmlSelectPage.Text);
@@ -382,14 +392,14 @@ namespace LannoTia
         private void TaobaoForm_Disposed(object sender, EventArgs e)
         {
             //释放搜索线程
-            if (null != this.searchThread && ThreadState.Running == this.searchThread.ThreadState)
+            if (null != this.searchThread && this.searchThread.IsAlive)
             {
-                // Only threads still in the Running state are aborted when the form is disposed. A
-                // thread that has finished or not started is left alone.
+                // Only threads still alive, running or waiting, are aborted when the form is
+                // disposed. A thread that has finished or not started is left alone.
                 this.searchThread.Abort();
             }
             //释放加载左侧类目树线程
-            if (null != this.loadTreeThread && ThreadState.Running == this.loadTreeThread.ThreadState)
+            if (null != this.loadTreeThread && this.loadTreeThread.IsAlive)
             {
                 this.loadTreeThread.Abort();
             }
@@ -648,7 +658,7 @@ namespace LannoTia
         private void LoadTree()
         {
             //检查线程是否在执行操作
-            if (null != this.loadTreeThread && ThreadState.Running == this.loadTreeThread.ThreadState)
+            if (null != this.loadTreeThread && this.loadTreeThread.IsAlive)
             {
                 return;
             }
@@ -699,7 +709,7 @@ namespace LannoTia
             }
 
             //检查线程是否在执行操作
-            if (null != this.searchThread && ThreadState.Running == this.searchThread.ThreadState)
+            if (null != this.searchThread && this.searchThread.IsAlive)
             {
                 return;
             }

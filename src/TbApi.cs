@@ -253,8 +253,8 @@ namespace LannoTia
                         el = node["seller_credit"];
                         tbItems[index].Level = GetLevelGif(MyApi.GetXmlElementString(el, "level", ""));
                         //取好评
-                        double total = Convert.ToDouble(MyApi.GetXmlElementString(el, "total_num", ""));
-                        double good = Convert.ToDouble(MyApi.GetXmlElementString(el, "good_num", ""));
+                        double total = MyApi.StringToDouble(MyApi.GetXmlElementString(el, "total_num", ""), 0);
+                        double good = MyApi.StringToDouble(MyApi.GetXmlElementString(el, "good_num", ""), 0);
                         if (total >= 1.0)
                         {
                             good = good / total;

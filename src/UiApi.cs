@@ -105,69 +105,72 @@ namespace LannoTia
             if( cbb == null )
                 return;
 
-            // The table is static and the column is added on every call. A second call would
-            // throw, because the "area" column already exists. Call this once per process.
-            areaDatas.Columns.Add( "area" );
-            // Row 0, "all regions", is the default that SelectedIndex = 0 picks below.
-            areaDatas.Rows.Add( new object[] { "所有地区" } );
-            areaDatas.Rows.Add( new object[] { "海外" } );
-            areaDatas.Rows.Add( new object[] { "北京" } );
-            areaDatas.Rows.Add( new object[] { "上海" } );
-            areaDatas.Rows.Add( new object[] { "杭州" } );
-            areaDatas.Rows.Add( new object[] { "广州" } );
-            areaDatas.Rows.Add( new object[] { "深圳" } );
-            areaDatas.Rows.Add( new object[] { "南京" } );
-            areaDatas.Rows.Add( new object[] { "武汉" } );
-            areaDatas.Rows.Add( new object[] { "天津" } );
-            areaDatas.Rows.Add( new object[] { "成都" } );
-            areaDatas.Rows.Add( new object[] { "哈尔滨" } );
-            areaDatas.Rows.Add( new object[] { "重庆" } );
-            areaDatas.Rows.Add( new object[] { "宁波" } );
-            areaDatas.Rows.Add( new object[] { "无锡" } );
-            areaDatas.Rows.Add( new object[] { "济南" } );
-            areaDatas.Rows.Add( new object[] { "苏州" } );
-            areaDatas.Rows.Add( new object[] { "温州" } );
-            areaDatas.Rows.Add( new object[] { "青岛" } );
-            areaDatas.Rows.Add( new object[] { "沈阳" } );
-            areaDatas.Rows.Add( new object[] { "福州" } );
-            areaDatas.Rows.Add( new object[] { "西安" } );
-            areaDatas.Rows.Add( new object[] { "长沙" } );
-            areaDatas.Rows.Add( new object[] { "合肥" } );
-            areaDatas.Rows.Add( new object[] { "南宁" } );
-            areaDatas.Rows.Add( new object[] { "南昌" } );
-            areaDatas.Rows.Add( new object[] { "郑州" } );
-            areaDatas.Rows.Add( new object[] { "厦门" } );
-            areaDatas.Rows.Add( new object[] { "大连" } );
-            areaDatas.Rows.Add( new object[] { "常州" } );
-            areaDatas.Rows.Add( new object[] { "石家庄" } );
-            areaDatas.Rows.Add( new object[] { "东莞" } );
-            areaDatas.Rows.Add( new object[] { "安徽" } );
-            areaDatas.Rows.Add( new object[] { "福建" } );
-            areaDatas.Rows.Add( new object[] { "甘肃" } );
-            areaDatas.Rows.Add( new object[] { "广东" } );
-            areaDatas.Rows.Add( new object[] { "广西" } );
-            areaDatas.Rows.Add( new object[] { "贵州" } );
-            areaDatas.Rows.Add( new object[] { "海南" } );
-            areaDatas.Rows.Add( new object[] { "河北" } );
-            areaDatas.Rows.Add( new object[] { "黑龙江" } );
-            areaDatas.Rows.Add( new object[] { "河南" } );
-            areaDatas.Rows.Add( new object[] { "湖北" } );
-            areaDatas.Rows.Add( new object[] { "湖南" } );
-            areaDatas.Rows.Add( new object[] { "江苏" } );
-            areaDatas.Rows.Add( new object[] { "江西" } );
-            areaDatas.Rows.Add( new object[] { "吉林" } );
-            areaDatas.Rows.Add( new object[] { "辽宁" } );
-            areaDatas.Rows.Add( new object[] { "内蒙古" } );
-            areaDatas.Rows.Add( new object[] { "宁夏" } );
-            areaDatas.Rows.Add( new object[] { "青海" } );
-            areaDatas.Rows.Add( new object[] { "山东" } );
-            areaDatas.Rows.Add( new object[] { "山西" } );
-            areaDatas.Rows.Add( new object[] { "陕西" } );
-            areaDatas.Rows.Add( new object[] { "四川" } );
-            areaDatas.Rows.Add( new object[] { "新疆" } );
-            areaDatas.Rows.Add( new object[] { "西藏" } );
-            areaDatas.Rows.Add( new object[] { "云南" } );
-            areaDatas.Rows.Add( new object[] { "浙江" } );
+            // The table is static and shared by every picker, so it is filled on the first call
+            // only; later calls bind the same rows.
+            if( areaDatas.Columns.Count == 0 )
+            {
+                areaDatas.Columns.Add( "area" );
+                // Row 0, "all regions", is the default that SelectedIndex = 0 picks below.
+                areaDatas.Rows.Add( new object[] { "所有地区" } );
+                areaDatas.Rows.Add( new object[] { "海外" } );
+                areaDatas.Rows.Add( new object[] { "北京" } );
+                areaDatas.Rows.Add( new object[] { "上海" } );
+                areaDatas.Rows.Add( new object[] { "杭州" } );
+                areaDatas.Rows.Add( new object[] { "广州" } );
+                areaDatas.Rows.Add( new object[] { "深圳" } );
+                areaDatas.Rows.Add( new object[] { "南京" } );
+                areaDatas.Rows.Add( new object[] { "武汉" } );
+                areaDatas.Rows.Add( new object[] { "天津" } );
+                areaDatas.Rows.Add( new object[] { "成都" } );
+                areaDatas.Rows.Add( new object[] { "哈尔滨" } );
+                areaDatas.Rows.Add( new object[] { "重庆" } );
+                areaDatas.Rows.Add( new object[] { "宁波" } );
+                areaDatas.Rows.Add( new object[] { "无锡" } );
+                areaDatas.Rows.Add( new object[] { "济南" } );
+                areaDatas.Rows.Add( new object[] { "苏州" } );
+                areaDatas.Rows.Add( new object[] { "温州" } );
+                areaDatas.Rows.Add( new object[] { "青岛" } );
+                areaDatas.Rows.Add( new object[] { "沈阳" } );
+                areaDatas.Rows.Add( new object[] { "福州" } );
+                areaDatas.Rows.Add( new object[] { "西安" } );
+                areaDatas.Rows.Add( new object[] { "长沙" } );
+                areaDatas.Rows.Add( new object[] { "合肥" } );
+                areaDatas.Rows.Add( new object[] { "南宁" } );
+                areaDatas.Rows.Add( new object[] { "南昌" } );
+                areaDatas.Rows.Add( new object[] { "郑州" } );
+                areaDatas.Rows.Add( new object[] { "厦门" } );
+                areaDatas.Rows.Add( new object[] { "大连" } );
+                areaDatas.Rows.Add( new object[] { "常州" } );
+                areaDatas.Rows.Add( new object[] { "石家庄" } );
+                areaDatas.Rows.Add( new object[] { "东莞" } );
+                areaDatas.Rows.Add( new object[] { "安徽" } );
+                areaDatas.Rows.Add( new object[] { "福建" } );
+                areaDatas.Rows.Add( new object[] { "甘肃" } );
+                areaDatas.Rows.Add( new object[] { "广东" } );
+                areaDatas.Rows.Add( new object[] { "广西" } );
+                areaDatas.Rows.Add( new object[] { "贵州" } );
+                areaDatas.Rows.Add( new object[] { "海南" } );
+                areaDatas.Rows.Add( new object[] { "河北" } );
+                areaDatas.Rows.Add( new object[] { "黑龙江" } );
+                areaDatas.Rows.Add( new object[] { "河南" } );
+                areaDatas.Rows.Add( new object[] { "湖北" } );
+                areaDatas.Rows.Add( new object[] { "湖南" } );
+                areaDatas.Rows.Add( new object[] { "江苏" } );
+                areaDatas.Rows.Add( new object[] { "江西" } );
+                areaDatas.Rows.Add( new object[] { "吉林" } );
+                areaDatas.Rows.Add( new object[] { "辽宁" } );
+                areaDatas.Rows.Add( new object[] { "内蒙古" } );
+                areaDatas.Rows.Add( new object[] { "宁夏" } );
+                areaDatas.Rows.Add( new object[] { "青海" } );
+                areaDatas.Rows.Add( new object[] { "山东" } );
+                areaDatas.Rows.Add( new object[] { "山西" } );
+                areaDatas.Rows.Add( new object[] { "陕西" } );
+                areaDatas.Rows.Add( new object[] { "四川" } );
+                areaDatas.Rows.Add( new object[] { "新疆" } );
+                areaDatas.Rows.Add( new object[] { "西藏" } );
+                areaDatas.Rows.Add( new object[] { "云南" } );
+                areaDatas.Rows.Add( new object[] { "浙江" } );
+            }
 
             // Set DisplayMember after DataSource, so the picker shows the "area" text rather than
             // the row type name.

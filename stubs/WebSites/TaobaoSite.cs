@@ -31,8 +31,8 @@ namespace WebSites
                     Nick = (string)e.Attribute("nick"),
                     UserId = (long)e.Attribute("user_id"),
                     Level = (int)e.Attribute("level"),
-                    GoodNum = (long)e.Attribute("good_num"),
-                    TotalNum = (long)e.Attribute("total_num"),
+                    GoodNum = (long?)e.Attribute("good_num"),
+                    TotalNum = (long?)e.Attribute("total_num"),
                     State = (string)e.Attribute("state"),
                     City = (string)e.Attribute("city"),
                     Guarantee = (bool)e.Attribute("guarantee"),
@@ -260,8 +260,8 @@ namespace WebSites
             public string Nick { get; set; }
             public long UserId { get; set; }
             public int Level { get; set; }
-            public long GoodNum { get; set; }
-            public long TotalNum { get; set; }
+            public long? GoodNum { get; set; }
+            public long? TotalNum { get; set; }
             public string State { get; set; }
             public string City { get; set; }
             public bool Guarantee { get; set; }

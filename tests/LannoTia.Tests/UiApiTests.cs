@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Xunit;
 
@@ -17,6 +18,19 @@ namespace LannoTia.Tests
             for (int i = 0; i < keys.Length; i++)
             {
                 Assert.Equal(keys[i], UiApi.MapSort(sortType.Items[i].ToString()));
+            }
+        }
+
+        [Fact]
+        public void EveryAreaPickerListsTheSameRegionsFromAllRegions()
+        {
+            foreach (ComboBoxEx nickArea in new[] { new ComboBoxEx(), new ComboBoxEx() })
+            {
+                nickArea.BindingContext = new BindingContext();
+                UiApi.InitAreaCtrl(nickArea);
+
+                Assert.Equal(59, nickArea.Items.Count);
+                Assert.Equal("所有地区", nickArea.Text);
             }
         }
     }
