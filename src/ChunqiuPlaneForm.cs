@@ -243,11 +243,11 @@ namespace LannoTia
         void DisposedThread()
         {
             IsStopThread = true;
-            if (requestNetDataThread != null && requestNetDataThread.ThreadState == ThreadState.Running)
+            if (requestNetDataThread != null && requestNetDataThread.IsAlive)
             {
                 requestNetDataThread.Abort();
             }
-            if (parseTmpWebbrowseThread != null && parseTmpWebbrowseThread.ThreadState == ThreadState.Running)
+            if (parseTmpWebbrowseThread != null && parseTmpWebbrowseThread.IsAlive)
             {
                 parseTmpWebbrowseThread.Abort();
             }

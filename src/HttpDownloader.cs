@@ -9,11 +9,14 @@ namespace LannoTia
     {
         public static bool Load(String url, String filePath, MainForm mf)
         {
+            WebResponse response = null;
             try
             {
                 HttpWebRequest hr = (HttpWebRequest)WebRequest.Create(url);
-                long httpLenth = hr.GetResponse().ContentLength;
-                if (httpLenth <= 0)
+                response = hr.GetResponse();
+                // -1: the server sent no length, so the whole reply is read below.
+                long httpLenth = response.ContentLength;
+                if (httpLenth == 0)
                 {
                     return true;
                 }
@@ -34,7 +37,7 @@ namespace LannoTia
                 }
 
                 FileStream fs = new FileStream(filePath, FileMode.Create);
-                Stream sm = hr.GetResponse().GetResponseStream();
+                Stream sm = response.GetResponseStream();
                 try
                 {
                     Byte[] b = new Byte[4096];
@@ -42,15 +45,19 @@ namespace LannoTia
                     int cur = count;
                     while (count > 0)
                     {
-                        if (mf != null)
+                        if (mf != null && httpLenth > 0)
                             mf.UpdateProgress((int)httpLenth, cur);
                         fs.Write(b, 0, count);
                         count = sm.Read(b, 0, 4096);
                         cur += count;
                     }
+                    // A reply that ends short of its length was cut off.
+                    if (httpLenth > 0 && cur != httpLenth)
+                        return false;
                 }
                 catch (Exception)
                 {
+                    return false;
                 }
                 finally
                 {
@@ -63,6 +70,11 @@ namespace LannoTia
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                if (response != null)
+                    response.Close();
             }
         }
     }

@@ -21,11 +21,11 @@ namespace LannoTia
 
         private void DisposedThread()
         {
-            // Only threads in the Running state are aborted. A thread that is sleeping, waiting or
-            // blocked in a join is left alone.
-            if (requestNetDataThread != null && requestNetDataThread.ThreadState == System.Threading.ThreadState.Running)
+            // Every thread still alive is aborted, whether it is running, sleeping, waiting or
+            // blocked in a join.
+            if (requestNetDataThread != null && requestNetDataThread.IsAlive)
                 requestNetDataThread.Abort();
-            if (parseTmpWebbrowseThread != null && parseTmpWebbrowseThread.ThreadState == System.Threading.ThreadState.Running)
+            if (parseTmpWebbrowseThread != null && parseTmpWebbrowseThread.IsAlive)
                 parseTmpWebbrowseThread.Abort();
 
             // After Reset, anything waiting on eventObj blocks until something sets it again.

@@ -26,7 +26,10 @@ namespace LannoTia
             grgf.ReleaseHdc(hDc1);
             graf.ReleaseHdc(hDc2);
             Color color = bitmap.GetPixel(0, 0);
+            graf.Dispose();
+            grgf.Dispose();
             bitmap.Dispose();
+            ScreenColor.DeleteDC(hDc);
 
             return color;
         }
@@ -43,5 +46,7 @@ namespace LannoTia
         static extern bool BitBlt(IntPtr hdcDest, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc, System.Int32 dwRop);
         [DllImport("gdi32.dll")]
         static extern IntPtr CreateDC(string lpszDriver, string lpszDevice, string lpszOutput, IntPtr lpInitData);
+        [DllImport("gdi32.dll")]
+        static extern bool DeleteDC(IntPtr hdc);
     }
 }

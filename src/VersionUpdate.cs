@@ -86,6 +86,7 @@ namespace LannoTia
 
             if (!HttpDownloader.Load(Config.UPDATE_XML, dstPath, null) || !MyApi.FileExist(dstPath))
             {
+                MyApi.DeleteFile(dstPath);
                 return false;
             }
 
@@ -100,6 +101,10 @@ namespace LannoTia
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                MyApi.DeleteFile(dstPath);
             }
                 
             XmlNode node = xmldoc.SelectSingleNode("xml");
@@ -154,14 +159,14 @@ namespace LannoTia
                         {
                             MyApi.DeleteFile(cfgPath);
                             MyApi.DeleteFile(updateFileName);
-                            return true;
+                            return NewVersion > curVersion;
                         }
 
                         //如果ucfg存在，文件不存在 则删除配置文件 则重新升级
                         if (!MyApi.FileExist(updateFileName))
                         {
                             MyApi.DeleteFile(cfgPath);
-                            return true;
+                            return NewVersion > curVersion;
                         }
 
 

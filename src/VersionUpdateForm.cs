@@ -13,11 +13,12 @@ namespace LannoTia
             string[] textTitles = content.Split(new char[] { '$' });
             //按照更新要求填写文本框
             listTexts.Text += "更新内容:";
+            int id = 0;
             for (int i = 0; i < textTitles.Length; ++i)
             {
                 if (string.Empty == textTitles[i])
                     continue;
-                int id = i + 1;
+                ++id;
                 listTexts.Text += String.Format("\r\n{0}. {1}", id.ToString(), textTitles[i]);
             }
             //添加事件

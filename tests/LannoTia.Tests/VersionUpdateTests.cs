@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace LannoTia.Tests
@@ -39,6 +43,42 @@ namespace LannoTia.Tests
                 NewUpdateDir();
                 Assert.False(VersionUpdate.Check());
             }
+        }
+
+        /// <summary>
+        /// Answers the next request made through the proxy with the raw reply, then closes.
+        /// </summary>
+        static void AnswerOnceWith(string reply)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+            new Thread(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    string request = string.Empty;
+                    while (!request.EndsWith("\r\n\r\n"))
+                        request += (char)stream.ReadByte();
+                    byte[] bytes = Encoding.UTF8.GetBytes(reply);
+                    stream.Write(bytes, 0, bytes.Length);
+                }
+                listener.Stop();
+            }) { IsBackground = true }.Start();
+        }
+
+        [Fact]
+        public void AReplyWithoutALengthIsDownloadedWholeAndACutOneFails()
+        {
+            string file = Path.Combine(TestSupport.NewFolder(), "update.xml");
+
+            AnswerOnceWith("HTTP/1.1 200 OK\r\nConnection: close\r\n\r\n<xml><version>2.10</version></xml>");
+            Assert.True(HttpDownloader.Load(Config.UPDATE_XML, file, null));
+            Assert.Equal("<xml><version>2.10</version></xml>", File.ReadAllText(file));
+
+            AnswerOnceWith("HTTP/1.1 200 OK\r\nContent-Length: 4096\r\nConnection: close\r\n\r\n<xml><version>");
+            Assert.False(HttpDownloader.Load(Config.UPDATE_XML, file, null));
         }
 
         [Fact]
